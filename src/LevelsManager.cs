@@ -1,0 +1,80 @@
+using UnityEngine;
+using System;
+
+public class LevelsManager : MonoBehaviour {
+	public Material[] WorldSky;
+	public GameObject[] Levels_Bg;
+	public GameObject[] levels_w1,levels_w2,levels_w3,levels_w4,levels_w5;
+
+	GameObject gob;
+    public static int levelToLoad = 0;
+	/// <summary>
+	/// Runs in Awake so the level exists before any Start, including this class's multiplayer
+	/// setup.
+	/// </summary>
+	void Awake () {
+		print ("GOT NO: a d "+ RenderSettings.ambientSkyColor);
+			// selectedWorld is 1-based; the sky and background arrays are 0-based. Any other value
+			// creates no level and leaves gob null.
+			switch(SelectWorld_BM.selectedWorld)
+			{
+			case 1:
+					gob = (GameObject) Instantiate (levels_w1 [levelToLoad]);
+					RenderSettings.skybox = WorldSky [0];
+					GameObject bgOb1 = (GameObject)Instantiate (Levels_Bg[0]).gameObject;
+					break;
+			case 2:
+					gob = (GameObject) Instantiate (levels_w2 [levelToLoad]);
+					RenderSettings.skybox = WorldSky [1];
+					GameObject bgOb2 = (GameObject)Instantiate (Levels_Bg[1]).gameObject;
+					break;
+			case 3:
+					gob = (GameObject) Instantiate (levels_w3 [levelToLoad]);
+					RenderSettings.skybox = WorldSky [2];
+					GameObject bgOb3 = (GameObject)Instantiate (Levels_Bg[2]).gameObject;
+					break;
+			case 4:
+					gob = (GameObject) Instantiate (levels_w4 [levelToLoad]);
+					RenderSettings.skybox = WorldSky [3];
+					GameObject bgOb4 = (GameObject)Instantiate (Levels_Bg[3]).gameObject;
+					break;
+			case 5:
+					gob = (GameObject) Instantiate (levels_w5 [levelToLoad]);
+					RenderSettings.skybox = WorldSky [4];
+					GameObject bgOb5 =(GameObject) Instantiate (Levels_Bg[4]).gameObject;
+					break;
+			}
+
+	}
+    void Start()
+    {
+        // Race distance is the absolute x gap between the start and the finish trigger in the
+        // loaded level.
+        if (Menu_BikeMaster.IsMultiPlayer)
+        {
+            BikeUpgrade.Instance.FinalPosition = gob.GetComponentInChildren<LevelFinishTrigger>().transform.position;
+            BikeUpgrade.Instance.distance = Mathf.Abs(BikeUpgrade.Instance.StartPosition.x - BikeUpgrade.Instance.FinalPosition.x);
+        }
+    }
+	/// <summary>
+	/// Always returns an empty string.
+	/// </summary>
+	public static string GetThemeFrmLvl (int lvl)
+	{
+		string str = string.Empty;
+
+	return str;
+	}
+}
+[System.Serializable]
+public class MultiPlayerWorlds
+{
+    public GameObject Level;
+    public Material SkyBox;
+}
+
+[System.Serializable]
+public class MultiPlayerPackage
+{
+    public MultiPlayerWorlds[] Levels;
+}
