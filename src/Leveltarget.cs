@@ -66,6 +66,7 @@ public class Leveltarget : MonoBehaviour
         count = 0;
         GetComponent<AudioSource>().Play();
         Timetoassign = Targettime;
+        countDownSeconds = Timetoassign;
         Scoretoassign = Score;
         ispaused = false;
         pausetex = Resources.Load("Pause") as Texture2D;
@@ -385,7 +386,8 @@ public class Leveltarget : MonoBehaviour
 
                     }
                     // Ceil rounds 4.2 seconds left to 5; at 125 seconds left the label reads
-                    // 02:05. Abs keeps negative values positive, so minus 65 also shows 01:05.
+                    // 02:05. Abs keeps the label positive once time runs out, so 65 seconds over
+                    // also shows 01:05.
                     roundedRestSeconds = Mathf.CeilToInt(restSeconds);
                     if (roundedRestSeconds == 0)
                     {

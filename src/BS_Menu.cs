@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BS_Menu : MonoBehaviour {
+	public static string activescene;
+	public static bool isNextLevelClicked;
+}

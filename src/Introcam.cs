@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Introcam : MonoBehaviour {
+	public static bool isskiped;
+	public static bool nowstart;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelComplte_BikeMaster : MonoBehaviour {
+	public static int StarCount;
+	public static bool isLevelComplete;
+}

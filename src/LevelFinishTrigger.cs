@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a level's finish line.
+/// </summary>
+public class LevelFinishTrigger : MonoBehaviour {
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LevelSelection_BikeMaster : MonoBehaviour {
+	public static int SelectedLevel;
+}
