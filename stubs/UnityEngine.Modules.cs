@@ -28,7 +28,7 @@ namespace UnityEngine
 	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	/// <summary>
-	/// Scenes are not written here: LoadLevel only records and logs the scene asked for.
+	/// Scenes are not written here: the scene LoadLevel asks for is logged and comes up empty.
 	/// </summary>
 	public static class Application
 	{
@@ -37,8 +37,9 @@ namespace UnityEngine
 
 		public static void LoadLevel (string name)
 		{
-			loadedLevelName = name;
 			Debug.Log("[Application] LoadLevel " + name);
+			Engine.levelToLoad = name;
+			Engine.Load();
 		}
 
 		public static void Quit () { Debug.Log("[Application] Quit"); }

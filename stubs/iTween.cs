@@ -3,9 +3,12 @@
 // the target that tweens its position ("x", "y"), scale ("scale") or colour alpha ("alpha" or "a",
 // of its GUITexture, Image or Text) over scaled time, after "delay", taking "time" seconds (1 by
 // default) on an easeInExpo or easeOutExpo curve ("easetype", easeOutExpo by default), then sends
-// "oncomplete" to the target. The From calls jump to the given value and tween back.
+// "oncomplete" to the target. The From calls jump to the given value and tween back. When a tween
+// begins, one of the same kind already running with the same arguments goes on and the new one
+// gives way; one with other arguments stops.
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -89,6 +92,13 @@ public class iTween : MonoBehaviour
 		float delay = Number("delay", 0), time = Number("time", 1);
 		if (clock < delay) return;
 		if (!begun) {
+			foreach (iTween other in gameObject.GetComponents<iTween>().Where(t => t != this && t.begun && t.kind == kind)) {
+				if (other.args.Count == args.Count && args.Keys.Cast<object>().All(key => Equals(args[key], other.args[key]))) {
+					Destroy(this);
+					return;
+				}
+				Destroy(other);
+			}
 			from = Read();
 			to = Goal(from);
 			begun = true;

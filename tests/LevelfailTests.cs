@@ -15,7 +15,7 @@ public class LevelfailTests : SceneTest
 		Assert.False(fail.Home.activeSelf || fail.Replay.activeSelf || fail.Moregames.activeSelf || fail.pauseBtn.activeSelf || fail.Bg.activeSelf);
 		Assert.Equal("Levelfail", GameController.Instance.Gamestatus);
 		Assert.Equal("_Levelfail", BackNavController.pageNavigationStr);
-		Run(0.5f);
+		Run(0.6f);
 		Assert.True(fail.Bg.activeSelf);
 
 		Run(0.5f);
