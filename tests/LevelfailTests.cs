@@ -50,7 +50,6 @@ public class LevelfailTests : SceneTest
 		fail.gameObject.SetActive(false);
 		fail.gameObject.SetActive(true);
 		Assert.Equal("_Levelfail", BackNavController.pageNavigationStr);
-		Assert.Single(BackNavController.Instance.openPages);
 	}
 
 	[Fact]

@@ -90,10 +90,10 @@ public class MenuPiecesTests : SceneTest
 		Assert.Equal(new Vector3(2, 4.27f), info.transform.localPosition);
 		Run(1.2f);
 		Assert.Equal(1, text.color.a);
-		Run(1.2f);
-		Assert.NotEqual(0, text.color.a);
+		Run(0.8f);
+		Assert.InRange(text.color.a, 0.01f, 0.99f);
 		Assert.Equal(4.27f, info.transform.localPosition.y);
-		Run(0.3f);
+		Run(0.8f);
 		Assert.Equal(0, text.color.a);
 		Assert.Equal(new Vector3(2, 6), info.transform.localPosition);
 	}

@@ -17,6 +17,7 @@ public abstract class SceneTest : IDisposable
 	protected SceneTest ()
 	{
 		Engine.Reset();
+		Time.time = 0;
 		Time.timeScale = 1;
 		Console.SetOut(log);
 		Application.loadedLevelName = "InGameNew";
