@@ -17,12 +17,11 @@ static class Program
 	}
 
 	// A GUITexture of a 1280x720 design at a screen fraction.
-	static GameObject Texture (string name, GameObject parent, float x, float y, float width, float height)
+	static void Texture (string name, GameObject parent, float x, float y, float width, float height)
 	{
 		GameObject made = Make(name, parent);
 		made.transform.position = new Vector3(x, y);
 		made.AddComponent<GUITexture>().pixelInset = new Rect(0, 0, width, height);
-		return made;
 	}
 
 	static void Play (float seconds)

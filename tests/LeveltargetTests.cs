@@ -27,12 +27,11 @@ public class LeveltargetTests : SceneTest
 		return leveltarget;
 	}
 
-	static GameObject Texture (string name, GameObject parent, float y)
+	static void Texture (string name, GameObject parent, float y)
 	{
 		GameObject made = Make(name, parent);
 		made.transform.position = new Vector3(1.5f, y);
 		made.AddComponent<GUITexture>().pixelInset = new Rect(0, 0, 128, 128);
-		return made;
 	}
 
 	static float X (string name) { return GameObject.Find(name).transform.position.x; }
