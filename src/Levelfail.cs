@@ -32,14 +32,14 @@ public class Levelfail : MonoBehaviour {
 		UnLockAllLevelsAndBikesPage.SetActive(false);
 	}
 	/// <summary>
-	/// Each enable adds another AudioSource; GetComponent then returns the first one, not
-	/// necessarily the new one.
+	/// The first enable adds an AudioSource if the popup has none; later ones play the same one.
 	/// </summary>
 	void OnEnable()
 	{
 		Bg.SetActive(false);
 		Invoke("Enablebg",0.5f);
-		gameObject.AddComponent<AudioSource>();
+		if(!GetComponent<AudioSource>())
+			gameObject.AddComponent<AudioSource>();
 		GetComponent<AudioSource>().Play();
 		pauseBtn.SetActive(false);
 
@@ -61,6 +61,11 @@ public class Levelfail : MonoBehaviour {
 
 		if(GameController.Instance)
 			GameController.Instance.Gamestatus = "Levelfail";
+	}
+
+	void OnDisable()
+	{
+		BackNavController.backfunctionEvent -= checkBack;
 	}
 
 	void MakeretryReadyTrue()
@@ -199,7 +204,7 @@ public class Levelfail : MonoBehaviour {
 	}
 	public void UpdatePageStatus(){
 		Debug.Log ("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
-		// Subscribes on every enable, so repeated failures add the handler more than once.
+		// Subscribes on every enable; OnDisable unsubscribes.
 		BackNavController.backfunctionEvent += checkBack;
 		// Name is appended only once; Contains is a substring test, so a page whose name contains
 		// this one also counts as present.

@@ -265,9 +265,10 @@ public class Leveltarget : MonoBehaviour
         }
 
         // Resume: timeScale must return to 1 here because Pause set it to 0, which would also
-        // freeze the slide-out tweens.
+        // freeze the slide-out tweens; a Pause still waiting from a quick tap is called off.
         if (GameObject.Find("Pausecontinue").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
         {
+            CancelInvoke("Pause");
             Time.timeScale = 1;
             ispaused = false;
             GameObject.Find("Pausebg").GetComponent<GUITexture>().pixelInset = new Rect(0,

@@ -8,6 +8,14 @@ public class LikeUs_BM : MonoBehaviour {
 	public GameObject[] objectsType3;
 
 	float val = 1000;
+	// Resting places, taken before the first entry animation; each replay puts the objects back
+	// there first, so a tween stopped halfway does not become the next one's destination.
+	Vector3[] restPositions, restScales;
+
+	void Awake () {
+		restPositions = System.Array.ConvertAll(objectsType1, o => o.transform.position);
+		restScales = System.Array.ConvertAll(objectsType2, o => o.transform.localScale);
+	}
 
 	// Use this for initialization
 	void Start () {	
@@ -20,12 +28,14 @@ public class LikeUs_BM : MonoBehaviour {
 	{
 		foreach (GameObject obj in objectsType1){
 			iTween.Stop(obj);
+			obj.transform.position = restPositions[System.Array.IndexOf(objectsType1, obj)];
 			// Drops objects in from 1000 units above.
 			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + val, "time", 1.5f, "delay",0f));
 		}
 		float delay = 0.5f;
 		foreach (GameObject obj in objectsType2){
 			iTween.Stop(obj);
+			obj.transform.localScale = restScales[System.Array.IndexOf(objectsType2, obj)];
 			iTween.ScaleFrom(obj,iTween.Hash("Scale",Vector3.zero,"time",1f,"delay",delay));
 			// Each later object pops in 0.2 seconds after the previous one.
 			delay += 0.2f;

@@ -99,14 +99,15 @@ public class MenuExitPage : MonoBehaviour {
 	public void Close()
 	{
 		isExitpageActive = false;
-
+		// Hiding a shown page runs OnDisable, which already brings up the fail popup.
+		bool wasShown = gameObject.activeInHierarchy;
 		gameObject.SetActive (false);
 
 
 
 		if (Application.loadedLevelName == "InGameNew") {
 
-			if(Levelfail.isLevelFail)
+			if(Levelfail.isLevelFail && !wasShown)
 			{
 				LivesPage.gameObject.SetActive(true);
 				LivesPage.lvlfailpopup();

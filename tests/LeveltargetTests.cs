@@ -58,6 +58,13 @@ public class LeveltargetTests : SceneTest
 		Run(0.3f);
 		Assert.Equal(1.5f, X("Pausecontinue"), 3);
 		Assert.Equal("Level2", Application.loadedLevelName);
+
+		Tap(1230, 680);
+		Run(0.8f);
+		Tap(400, 450);
+		Run(1);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]

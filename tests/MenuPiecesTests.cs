@@ -73,6 +73,14 @@ public class MenuPiecesTests : SceneTest
 		Assert.False(likeUs.menuScriptRef.pages[1].activeSelf);
 		likeUs.LikeUs();
 		Assert.Equal(1, PlayerPrefs.GetInt(PlayerPrefManager.liked));
+
+		likeUs.Open();
+		Run(0.8f);
+		likeUs.Close();
+		likeUs.Open();
+		Run(2);
+		Assert.Equal(5, drop.transform.position.y, 3);
+		Assert.Equal(Vector3.one, second.transform.localScale);
 	}
 
 	[Fact]
