@@ -19,29 +19,29 @@ public class LevelsManager : MonoBehaviour {
 			switch(SelectWorld_BM.selectedWorld)
 			{
 			case 1:
-					gob = (GameObject) Instantiate (levels_w1 [levelToLoad]);
+					gob = Instantiate (levels_w1 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [0];
-					GameObject bgOb1 = (GameObject)Instantiate (Levels_Bg[0]).gameObject;
+					Instantiate (Levels_Bg[0]);
 					break;
 			case 2:
-					gob = (GameObject) Instantiate (levels_w2 [levelToLoad]);
+					gob = Instantiate (levels_w2 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [1];
-					GameObject bgOb2 = (GameObject)Instantiate (Levels_Bg[1]).gameObject;
+					Instantiate (Levels_Bg[1]);
 					break;
 			case 3:
-					gob = (GameObject) Instantiate (levels_w3 [levelToLoad]);
+					gob = Instantiate (levels_w3 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [2];
-					GameObject bgOb3 = (GameObject)Instantiate (Levels_Bg[2]).gameObject;
+					Instantiate (Levels_Bg[2]);
 					break;
 			case 4:
-					gob = (GameObject) Instantiate (levels_w4 [levelToLoad]);
+					gob = Instantiate (levels_w4 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [3];
-					GameObject bgOb4 = (GameObject)Instantiate (Levels_Bg[3]).gameObject;
+					Instantiate (Levels_Bg[3]);
 					break;
 			case 5:
-					gob = (GameObject) Instantiate (levels_w5 [levelToLoad]);
+					gob = Instantiate (levels_w5 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [4];
-					GameObject bgOb5 =(GameObject) Instantiate (Levels_Bg[4]).gameObject;
+					Instantiate (Levels_Bg[4]);
 					break;
 			}
 

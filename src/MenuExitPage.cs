@@ -15,7 +15,7 @@ public class MenuExitPage : MonoBehaviour {
 		{
 			if ( _instance == null ) 
 			{
-				_instance = FindObjectOfType<MenuExitPage>() as MenuExitPage;
+				_instance = FindObjectOfType<MenuExitPage>();
 			}
 			return _instance;
 		}
