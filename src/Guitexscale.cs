@@ -1,14 +1,14 @@
 using UnityEngine;
 
 public class Guitexscale : MonoBehaviour {
-	public static float ydashval, zval;
+	public static float widthDivisor, heightDivisor;
 
 	/// <summary>
-	/// Fits a size from the design resolution to the screen: afterwards Screen.width / ydashval is
-	/// the scaled width and Screen.width / zval the scaled height.
+	/// Fits a size from the design resolution to the screen: afterwards Screen.width / widthDivisor
+	/// is the scaled width and Screen.width / heightDivisor the scaled height.
 	/// </summary>
 	public static void buttoncalculations (float width, float height, float designWidth, float designHeight) {
-		ydashval = designWidth / width;
-		zval = Screen.width * designHeight / (height * Screen.height);
+		widthDivisor = designWidth / width;
+		heightDivisor = Screen.width * designHeight / (height * Screen.height);
 	}
 }

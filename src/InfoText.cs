@@ -11,18 +11,18 @@ public class InfoText : MonoBehaviour {
 	}
 	public void ShowText()
 	{
-		Showw();
+		Show();
 		// Fade-in takes 1s, so the text is fully visible only about 0.5s before fading out.
 		// Repeated calls schedule extra fade-outs.
-		Invoke ("Hidee", 1.5f);
+		Invoke ("Hide", 1.5f);
 	}
-	void Showw()
+	void Show()
 	{
 		pos.y = 4.27f;
 		transform.localPosition = pos;
 		iTween.FadeTo(this.gameObject, iTween.Hash("alpha",1 , "time" , 1f));
 	}
-	void Hidee()
+	void Hide()
 	{
 		// Moves off screen only after the 1s fade-out completes.
 		iTween.FadeTo(this.gameObject, iTween.Hash("alpha" , 0 , "time" , 1f , "OnComplete" , "ResetVal"));

@@ -6,7 +6,7 @@ public class LevelsManager : MonoBehaviour {
 	public GameObject[] Levels_Bg;
 	public GameObject[] levels_w1,levels_w2,levels_w3,levels_w4,levels_w5;
 
-	GameObject gob;
+	GameObject levelObject;
     public static int levelToLoad = 0;
 	/// <summary>
 	/// Runs in Awake so the level exists before any Start, including this class's multiplayer
@@ -15,31 +15,31 @@ public class LevelsManager : MonoBehaviour {
 	void Awake () {
 		print ("GOT NO: a d "+ RenderSettings.ambientSkyColor);
 			// selectedWorld is 1-based; the sky and background arrays are 0-based. Any other value
-			// creates no level and leaves gob null.
+			// creates no level and leaves levelObject null.
 			switch(SelectWorld_BM.selectedWorld)
 			{
 			case 1:
-					gob = Instantiate (levels_w1 [levelToLoad]);
+					levelObject = Instantiate (levels_w1 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [0];
 					Instantiate (Levels_Bg[0]);
 					break;
 			case 2:
-					gob = Instantiate (levels_w2 [levelToLoad]);
+					levelObject = Instantiate (levels_w2 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [1];
 					Instantiate (Levels_Bg[1]);
 					break;
 			case 3:
-					gob = Instantiate (levels_w3 [levelToLoad]);
+					levelObject = Instantiate (levels_w3 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [2];
 					Instantiate (Levels_Bg[2]);
 					break;
 			case 4:
-					gob = Instantiate (levels_w4 [levelToLoad]);
+					levelObject = Instantiate (levels_w4 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [3];
 					Instantiate (Levels_Bg[3]);
 					break;
 			case 5:
-					gob = Instantiate (levels_w5 [levelToLoad]);
+					levelObject = Instantiate (levels_w5 [levelToLoad]);
 					RenderSettings.skybox = WorldSky [4];
 					Instantiate (Levels_Bg[4]);
 					break;
@@ -52,7 +52,7 @@ public class LevelsManager : MonoBehaviour {
         // loaded level.
         if (Menu_BikeMaster.IsMultiPlayer)
         {
-            BikeUpgrade.Instance.FinalPosition = gob.GetComponentInChildren<LevelFinishTrigger>().transform.position;
+            BikeUpgrade.Instance.FinalPosition = levelObject.GetComponentInChildren<LevelFinishTrigger>().transform.position;
             BikeUpgrade.Instance.distance = Mathf.Abs(BikeUpgrade.Instance.StartPosition.x - BikeUpgrade.Instance.FinalPosition.x);
         }
     }

@@ -85,7 +85,7 @@ public class Leveltarget : MonoBehaviour
                 child
                     .GetComponent<GUITexture>()
                     .pixelInset =
-                    new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+                    new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
             }
         }
 
@@ -96,7 +96,7 @@ public class Leveltarget : MonoBehaviour
             child
                 .GetComponent<GUITexture>()
                 .pixelInset =
-                new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+                new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
 
         // Every child of "Controls" must have a GUITexture or this throws.
@@ -106,7 +106,7 @@ public class Leveltarget : MonoBehaviour
                .buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
             child.GetComponent<GUITexture>()
                .pixelInset =
-               new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+               new Rect(0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
         }
     }
 

@@ -7,7 +7,7 @@ public class LikeUs_BM : MonoBehaviour {
 	public GameObject[] objectsType2;
 	public GameObject[] objectsType3;
 
-	float val = 1000;
+	float dropHeight = 1000;
 	// Resting places, taken before the first entry animation; each replay puts the objects back
 	// there first, so a tween stopped halfway does not become the next one's destination.
 	Vector3[] restPositions, restScales;
@@ -30,7 +30,7 @@ public class LikeUs_BM : MonoBehaviour {
 			iTween.Stop(obj);
 			obj.transform.position = restPositions[System.Array.IndexOf(objectsType1, obj)];
 			// Drops objects in from 1000 units above.
-			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + val, "time", 1.5f, "delay",0f));
+			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + dropHeight, "time", 1.5f, "delay",0f));
 		}
 		float delay = 0.5f;
 		foreach (GameObject obj in objectsType2){
